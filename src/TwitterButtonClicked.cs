@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reads the total label on click.
+/// Shares the total label on Twitter on click.
 /// </summary>
 public class TwitterButtonClicked : MonoBehaviour {
 
@@ -15,10 +15,11 @@ public class TwitterButtonClicked : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// The label text is only read into a local; nothing else happens.
+	/// Opens the Twitter share page with the label's text.
 	/// </summary>
 	void OnClick() {
 		string temp = Totallabel.GetComponent<UILabel>().text;
+		Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(temp));
 	}
 	
 	

@@ -17,7 +17,7 @@ public class nextbuttonround1missionscene : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// The XML is downloaded but not parsed, so the banner stays on the built-in image.
+	/// The banner is picked from the downloaded XML; on a failed download the built-in image is used.
 	/// </summary>
 	IEnumerator Start()
 	{
@@ -25,7 +25,15 @@ public class nextbuttonround1missionscene : MonoBehaviour {
 		string url = "http://www.norrolix.example/phoneapps/deer/ads.xml";
 		WWW www = new WWW(url);
 		yield return www;
-		texturetemp = staticimage;
+		if (www.error == null)
+		{
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.XmlResolver = null;
+			xmlDoc.LoadXml(www.data);
+			Processimage(xmlDoc.SelectNodes("images/image"));
+		}else{
+			texturetemp = staticimage;
+		}
 	}
 	
 	/// <summary>

@@ -15,10 +15,11 @@ public class removedeerscript : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// The end-of-path check currently does nothing.
+	/// A deer that reaches the end of its path is removed.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject.name == "endoftheway"){
+			Destroy(gameObject);
 		}
 	}
 }
