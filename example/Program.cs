@@ -46,8 +46,9 @@ public static class Example
 			Find(rest).SendMessage("OnClick");
 			break;
 		case "send":
-			string[] message = rest.Substring(rest.IndexOf(':') + 1).Trim().Split(' ', 2);
-			GameObject receiver = Find(rest.Substring(0, rest.IndexOf(':')));
+			int colon = rest.IndexOf(':');
+			GameObject receiver = Find(rest.Substring(0, colon));
+			string[] message = rest.Substring(colon + 1).Trim().Split(' ', 2);
 			if (message.Length == 1)
 				receiver.SendMessage(message[0]);
 			else
