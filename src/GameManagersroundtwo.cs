@@ -80,11 +80,11 @@ public class GameManagersroundtwo : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counts shoot-button presses; from the fifth press on, game over follows two seconds later.
+	/// Counts shoot-button presses; at the fifth press, game over is scheduled once, two seconds later.
 	/// </summary>
 	void shootbuttondown(string buttonName){
 		ammo++;
-		if(ammo>=5){
+		if(ammo>=5 && !isammonull){
 			isammonull = true;
 			Invoke("gameoverfunction",2f);
 		}
