@@ -14,7 +14,7 @@ public class nextbuttonround3missionscene : MonoBehaviour
     // Use this for initialization
     private IEnumerator Start()
     {
-        this.isDone = false;
+        isDone = false;
         string url = "http://www.norrolix.example/phoneapps/deer/ads.xml";
         WWW www = new WWW(url);
         yield return www;
@@ -24,11 +24,11 @@ public class nextbuttonround3missionscene : MonoBehaviour
             // No resolver, so the parser fetches no external entities.
             xmlDoc.XmlResolver = null;
             xmlDoc.LoadXml(www.data);
-            this.Processimage(xmlDoc.SelectNodes("images/image"));
+            Processimage(xmlDoc.SelectNodes("images/image"));
         }
         else
         {
-            this.texturetemp = this.staticimage;
+            texturetemp = staticimage;
         }
     }
 
@@ -38,17 +38,17 @@ public class nextbuttonround3missionscene : MonoBehaviour
         int rand = Random.Range(0, nodes.Count);
         string text = nodes[rand].SelectSingleNode("imagelink").InnerText;
         // Sends LoadBook to this object through SendMessage.
-        base.SendMessage("LoadBook", text);
+        SendMessage("LoadBook", text);
     }
 
     private IEnumerator LoadBook(string link)
     {
         // Resized to the downloaded image's size when it loads.
-        this.texturetemp = new Texture2D(Screen.width, Screen.height);
+        texturetemp = new Texture2D(Screen.width, Screen.height);
         WWW www = new WWW(link);
         yield return www;
-        www.LoadImageIntoTexture(this.texturetemp);
-        this.isDone = true;
+        www.LoadImageIntoTexture(texturetemp);
+        isDone = true;
     }
     private void Update()
     {
@@ -59,15 +59,15 @@ public class nextbuttonround3missionscene : MonoBehaviour
         SMGameEnvironment.Instance.SceneManager.LoadLevel("10_Round3Scene");
         UITexture component = GameObject.Find("Texture").GetComponent<UITexture>();
         // Falls back to the built-in image while the download is still running.
-        if (this.isDone)
+        if (isDone)
         {
-            component.mainTexture = this.texturetemp;
+            component.mainTexture = texturetemp;
         }
         else
         {
-            component.mainTexture = this.staticimage;
+            component.mainTexture = staticimage;
         }
         // Hidden after the press so a second click does not load the level twice.
-        NGUITools.SetActive(base.gameObject, false);
+        NGUITools.SetActive(gameObject, false);
     }
 }
