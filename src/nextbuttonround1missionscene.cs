@@ -46,11 +46,11 @@ public class nextbuttonround1missionscene : MonoBehaviour {
 		
 		string InfoPicture = nodes[rand].SelectSingleNode("imagelink").InnerText;
 		
-		StartCoroutine("LoadBook", InfoPicture);
+		StartCoroutine("LoadBanner", InfoPicture);
 		
 	}
 	
-	IEnumerator LoadBook(string link)
+	IEnumerator LoadBanner(string link)
 	{
 		// Screen-sized texture; LoadImageIntoTexture resizes it to the downloaded image.
 		texturetemp = new Texture2D(Screen.width,Screen.height);

@@ -43,12 +43,12 @@ public class nextbuttonround2missionscene : MonoBehaviour {
 		
 		string InfoPicture = nodes[rand].SelectSingleNode("imagelink").InnerText;
 
-		// Sends LoadBook to this object, so it needs a component here that handles it.
-		SendMessage("LoadBook", InfoPicture);
+		// Sends LoadBanner to this object, so it needs a component here that handles it.
+		SendMessage("LoadBanner", InfoPicture);
 
 	}
 	
-	IEnumerator LoadBook(string link)
+	IEnumerator LoadBanner(string link)
 	{
 		texturetemp = new Texture2D(Screen.width,Screen.height);
 		

@@ -37,11 +37,11 @@ public class nextbuttonround3missionscene : MonoBehaviour
         // An empty node list makes the index fail.
         int rand = Random.Range(0, nodes.Count);
         string text = nodes[rand].SelectSingleNode("imagelink").InnerText;
-        // Sends LoadBook to this object through SendMessage.
-        SendMessage("LoadBook", text);
+        // Sends LoadBanner to this object through SendMessage.
+        SendMessage("LoadBanner", text);
     }
 
-    private IEnumerator LoadBook(string link)
+    private IEnumerator LoadBanner(string link)
     {
         // Resized to the downloaded image's size when it loads.
         texturetemp = new Texture2D(Screen.width, Screen.height);
