@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class StartScripts : MonoBehaviour {
 
-	int temp;
+	int step;
 	public GameObject startsprite;
 	public GameObject sprite1;
 	public GameObject sprite2;
@@ -16,9 +16,9 @@ public class StartScripts : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		temp = 0;
+		step = 0;
 				// First step after 0.5 s, then one each second, five steps in all.
-				InvokeRepeating ("tempfunction", 0.5f, 1);
+				InvokeRepeating ("countdownstep", 0.5f, 1);
 
 		// Touch input stays off until the countdown ends, so no shot lands early.
 		EasyTouch.SetEnabled(false);
@@ -37,39 +37,39 @@ public class StartScripts : MonoBehaviour {
 	/// <summary>
 	/// Each step shows exactly one image and hides the rest.
 	/// </summary>
-	void tempfunction(){
-		if (temp == 0) {
+	void countdownstep(){
+		if (step == 0) {
 			NGUITools.SetActive(startsprite, true);
 			NGUITools.SetActive(sprite1, false);
 			NGUITools.SetActive(sprite2, false);
 			NGUITools.SetActive(sprite3, false);
-			temp++;
-		} else if (temp == 1) {
+			step++;
+		} else if (step == 1) {
 			NGUITools.SetActive(startsprite, false);
 			NGUITools.SetActive(sprite1, false);
 			NGUITools.SetActive(sprite2, false);
 			NGUITools.SetActive(sprite3, true);
-			temp++;
-		} else if (temp == 2) {
+			step++;
+		} else if (step == 2) {
 			NGUITools.SetActive(startsprite, false);
 			NGUITools.SetActive(sprite1, false);
 			NGUITools.SetActive(sprite2, true);
 			NGUITools.SetActive(sprite3, false);
-			temp++;
-		} else if (temp == 3) {
+			step++;
+		} else if (step == 3) {
 			NGUITools.SetActive(startsprite, false);
 			NGUITools.SetActive(sprite1, true);
 			NGUITools.SetActive(sprite2, false);
 			NGUITools.SetActive(sprite3, false);
-			temp++;
-		} else if (temp == 4) {
+			step++;
+		} else if (step == 4) {
 			NGUITools.SetActive(startsprite, false);
 			NGUITools.SetActive(sprite1, false);
 			NGUITools.SetActive(sprite2, false);
 			NGUITools.SetActive(sprite3, false);
-			temp++;
+			step++;
 			// The repeat stops here, so the timer is started only once.
-			CancelInvoke("tempfunction");
+			CancelInvoke("countdownstep");
 			// Goes to components on this same object, such as the game manager.
 			SendMessage("startthetimer");
 			EasyTouch.SetEnabled(true);
