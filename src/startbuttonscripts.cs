@@ -15,14 +15,14 @@ public class startbuttonscripts : MonoBehaviour {
 	/// </summary>
 	void OnClick () {
 			// GetInt returns 0 when the key is missing, so a first install counts as launch zero.
-			temp = PlayerPrefs.GetInt("launchcount");
-			if(temp == 0){
-				temp++;
-				PlayerPrefs.SetInt("launchcount",temp);
+			launchcount = PlayerPrefs.GetInt("launchcount");
+			if(launchcount == 0){
+				launchcount++;
+				PlayerPrefs.SetInt("launchcount",launchcount);
 				SMGameEnvironment.Instance.SceneManager.LoadScreen("022_TutorialScene");
-			}else if(temp == 1){
-				temp++;
-				PlayerPrefs.SetInt("launchcount",temp);
+			}else if(launchcount == 1){
+				launchcount++;
+				PlayerPrefs.SetInt("launchcount",launchcount);
 				SMGameEnvironment.Instance.SceneManager.LoadScreen("022_TutorialScene");
 			}else{
 				SMGameEnvironment.Instance.SceneManager.LoadScreen("021_BeforeRound1Scene");
@@ -36,5 +36,5 @@ public class startbuttonscripts : MonoBehaviour {
 	}
 
 	public AdmobVNTIS_Interstitial myAdmob;
-	int temp;
+	int launchcount;
 }
