@@ -101,8 +101,8 @@ public class GameManagers : MonoBehaviour {
 	/// <summary>
 	/// Sent by each deer on death with 100, so kills is a score and not a head count.
 	/// </summary>
-	void increasekills(int temp){
-		kills = kills + temp;
+	void increasekills(int points){
+		kills = kills + points;
 		killslabel.text= kills.ToString();
 		GameScoreManager.round1score=kills;
 	}

@@ -44,8 +44,8 @@ public class GameManagersroundthree : MonoBehaviour {
 	/// <summary>
 	/// Receives 100 per deer from NewDeerScript.
 	/// </summary>
-	void increasekills(int temp){
-		kills = kills + temp;
+	void increasekills(int points){
+		kills = kills + points;
 		killslabel.text= kills.ToString();
 		GameScoreManager.round3score = kills;
 	}

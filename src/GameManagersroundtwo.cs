@@ -54,8 +54,8 @@ public class GameManagersroundtwo : MonoBehaviour {
 		InvokeRepeating("decreasetime",0.5f,1);
 	}
 	
-	void increasekills(int temp){
-		kills = kills + temp;
+	void increasekills(int points){
+		kills = kills + points;
 		killslabel.text= kills.ToString();
 		GameScoreManager.round2score = kills;
 	}
