@@ -18,8 +18,7 @@ public class TwitterButtonClicked : MonoBehaviour {
 	/// Opens the Twitter share page with the label's text.
 	/// </summary>
 	void OnClick() {
-		string temp = Totallabel.GetComponent<UILabel>().text;
-		Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(temp));
+		Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(Totallabel.GetComponent<UILabel>().text));
 	}
 	
 	
