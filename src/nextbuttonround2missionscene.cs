@@ -27,9 +27,7 @@ public class nextbuttonround2missionscene : MonoBehaviour {
 			
 			
 			// Expects a root named images holding image elements, each with an imagelink child.
-			XmlNodeList nodes = xmlDoc.SelectNodes("images/image");
-			
-			Processimage(nodes);
+			Processimage(xmlDoc.SelectNodes("images/image"));
 		}else{
 			texturetemp = staticimage;
 		}
